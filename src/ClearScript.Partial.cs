@@ -19,9 +19,7 @@ public class ClearScript : SceneryBase, ISceneryBase {
 		});
 
         ClickEvent.SetOnClickEvent(Find("clear_button_more"), () => {
-			// The referrer parameters contain the literal text clearTargetPackage_AnalyticsTag
-			// rather than the value of the static field.
-			Application.OpenURL("https://play.google.com/store/apps/details?id=com.MIVATRA.moneyFarm&referrer=utm_source%3DclearTargetPackage_AnalyticsTag%26utm_medium%3DclearTargetPackage_AnalyticsTag%26utm_content%3DclearTargetPackage_AnalyticsTag");
+			Application.OpenURL("https://play.google.com/store/apps/details?id=com.MIVATRA.moneyFarm&referrer=utm_source%3D" + clearTargetPackage_AnalyticsTag + "%26utm_medium%3D" + clearTargetPackage_AnalyticsTag + "%26utm_content%3D" + clearTargetPackage_AnalyticsTag + "");
 		});
 
         ClickEvent.SetOnClickEvent(Find("clear_button_next"), () => {
