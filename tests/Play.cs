@@ -100,6 +100,14 @@ public static class Play {
 		return LinkBlastPointServerUtils.GetInstance().GetPointByServer(com.dornetro.unityLibraries.LS.Globals.UUID + "_" + com.dornetro.unityLibraries.LS.Globals.dornetroAppId, 0);
 	}
 
+	public static string Ads() {
+		List<string> ads = new List<string>();
+		foreach (KeyValuePair<string, AdManager.AdView> ad in AdManager.GetInstance().views) {
+			if (ad.Value.shown) ads.Add(ad.Key + " " + ad.Value.x + " " + ad.Value.y);
+		}
+		return string.Join(", ", ads);
+	}
+
 	public static bool Printed(string line) {
 		return Engine.printed.Contains(line);
 	}
