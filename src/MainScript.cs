@@ -20,14 +20,15 @@ public class MainScript : MonoBehaviour {
 				Control.subLayouts[layout.name] = layout;
 			}
 		}
-		Globals.Load();
-
+		// the sceneries are bound once on a new game's flags; Room6 binds its crest buttons only then
+		Globals.ResetGame();
 		Control.sceneries["Title"] = new TitleScript("Title");
 		Control.sceneries["Game"] = new GameScript("Game");
 		Control.sceneries["Clear"] = new ClearScript("Clear");
 		foreach (ISceneryBase scenery in Control.sceneries.Values) {
 			scenery.Initialize();
 		}
+		Globals.Load();
 
 		gameObject.AddComponent<PointerScript>();
 		Control.changeSencery("Title");
