@@ -473,7 +473,7 @@ public class Room3 : MonoBehaviour {
 	}
 	
 	public static void OnClickDetail_StoneUse_TorchLeft () {
-		if (Globals.selectedItem == 4){
+		if (Globals.selectedItem == 4 && !Globals.flags["item4Use_TorchLeft"]){
 			Globals.count["stone"]++;
 			if(Globals.count["stone"] == 5){
 				GameScript.LostItem(4);
@@ -496,7 +496,7 @@ public class Room3 : MonoBehaviour {
 		}
 	}
 	public static void OnClickDetail_StoneUse_TorchRight () {
-		if (Globals.selectedItem == 4){
+		if (Globals.selectedItem == 4 && !Globals.flags["item4Use_TorchRight"]){
 			Globals.count["stone"]++;
 			if(Globals.count["stone"] == 5){
 				GameScript.LostItem(4);

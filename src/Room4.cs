@@ -501,6 +501,7 @@ public class Room4 : MonoBehaviour
 		}else if(Globals.selectedItem == 17){
 			GameScript.LostItem(17);
 			Globals.flags["item17Use"] = true;
+			Globals.flags["skullMove"] = false;
 			ChangeImagesByFlag();
 			Sound.PlaySE("Sound/mono_in", 1, 1f);
 			GameScript.StartEventMode(

@@ -172,6 +172,23 @@ public class GameTest {
 		Assert.True(Play.Shown("Room1Detail4/room1detail4_coin_bronze"));
 	}
 
+	// The fire stone goes on its fifth use; tapping a lit torch again is no use
+	[Fact]
+	public void ALitTorchTakesNoMoreOfTheFireStone() {
+		Play.ContinueAt(3, "storyEvent2");
+		GameScript.GetItem(4);
+		Play.Tap("Room3/room3_torch_right1");
+		Play.Select(4);
+		for (int i = 0; i < 5; i++) Play.Tap("Room3Detail7/room3detail7_torch");
+		Play.Tap("Game/arrow_back");
+		Play.Tap("Room3/room3_platform1");
+		Play.Tap("Room3/room3_torch_left1");
+		for (int i = 0; i < 5; i++) Play.Tap("Room3Detail6/room3detail6_torch");
+		Assert.True(Globals.flags["item4Use_TorchLeft"] && Globals.flags["item4Use_TorchRight"]);
+		Assert.Equal(2, Globals.count["stone"]);
+		Assert.Equal(4, Globals.selectedItem);
+	}
+
 	[Fact]
 	public void AFullBagRefusesAPickupAndALostItemClosesTheGap() {
 		Play.NewGame();
