@@ -235,8 +235,8 @@ public class HintPop {
     public static void UPCoin(int upPoint, System.Action successAction, System.Action failedAction){
         // Only a Success result triggers a reload. Every other PointUpResult goes straight to
         // failedAction, and the local balance is left unchanged.
-        LinkBlastPointServerUtils.PointUpResult reuslt = pointUtils.ServerPointUp (upPoint, appUUID);
-        switch(reuslt) {
+        LinkBlastPointServerUtils.PointUpResult result = pointUtils.ServerPointUp (upPoint, appUUID);
+        switch(result) {
         case LinkBlastPointServerUtils.PointUpResult.Success:
             // After a successful grant the balance is re-read from the server instead of adding
             // upPoint locally. If that read fails, failedAction runs even though the grant

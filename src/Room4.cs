@@ -72,7 +72,7 @@ public class Room4 : MonoBehaviour
 			GameScript.SetDetailModeArrow();
 			detailLayout3.SetActive(true);
 		});
-		LS.ClickEvent.SetOnClickEvent(GO_detail3["room4detail3_firewood1"], () => {OnClickDetail_StoneUse_Fireplase();});
+		LS.ClickEvent.SetOnClickEvent(GO_detail3["room4detail3_firewood1"], () => {OnClickDetail_StoneUse_Fireplace();});
 		LS.ClickEvent.SetOnClickEvent(GO_detail3["room4detail3_firewood2"], () => {OnClickDetail_BellowsUse_Fire();});
 		
 		LS.ClickEvent.SetOnClickEvent(GO["room4_rack"], () => {
@@ -540,7 +540,7 @@ public class Room4 : MonoBehaviour
 		}
 	}
 	
-	public static void OnClickDetail_StoneUse_Fireplase(){
+	public static void OnClickDetail_StoneUse_Fireplace(){
 		if(Globals.selectedItem == 4){
 			// The stone is shared through the global counter and is removed from the inventory
 			// only when the count reaches exactly 5. Until then, the item stays usable elsewhere.
