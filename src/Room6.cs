@@ -61,7 +61,7 @@ public class Room6 : MonoBehaviour {
 		}
 
 		ClickEvent.SetOnClickEvent(GO_detail1["room6detail1_necklace1"], () => {
-			OnClickDetail_NecklaceUse_Door();
+			OnClickDetail_NecklaceUse_Altar();
 		});
 		ClickEvent.SetOnClickEvent(GO_detail1["room6detail1_magic2"], () => {
 			OnClickDetail_AltarTap();
@@ -131,7 +131,7 @@ public class Room6 : MonoBehaviour {
 
 		// Entering the room discards any partly entered button order, so every visit starts a
 		// fresh attempt.
-		R6_ButtonQuestSetImage();
+		R6_ButtonQuestResetOrder();
 
 		GameScript.SetRoomBackOnlyModeArrow();
 		ChangeImagesByFlag();
@@ -270,7 +270,7 @@ public class Room6 : MonoBehaviour {
 	}
 
 	//6-2-1
-	public static void OnClickDetail_NecklaceUse_Door(){
+	public static void OnClickDetail_NecklaceUse_Altar(){
 		//ネックレス使用実行
 		if(Globals.selectedItem == 19){
 			GameScript.LostItem(19);
@@ -385,7 +385,7 @@ public class Room6 : MonoBehaviour {
 		}
 	}
 
-	public static void R6_ButtonQuestSetImage(){
+	public static void R6_ButtonQuestResetOrder(){
 		if(Globals.flags["R6_ButtonQuestClear"] == false){
 			for(int j=1 ; j<=6 ; j++){
 				// Resetting count_button inside the loop repeats the same assignment six times.
@@ -419,32 +419,32 @@ public class Room6 : MonoBehaviour {
 		// press clears the whole attempt, so the player must restart from the first button.
 		if(count_button == 1){
 			if(order[1] != 6){
-				R6_ButtonQuestSetImage();
+				R6_ButtonQuestResetOrder();
 			}
 		}
 		else if(count_button == 2){
 			if(order[2] != 4){
-				R6_ButtonQuestSetImage();
+				R6_ButtonQuestResetOrder();
 			}
 		}
 		else if(count_button == 3){
 			if(order[3] != 5){
-				R6_ButtonQuestSetImage();
+				R6_ButtonQuestResetOrder();
 			}
 		}
 		else if(count_button == 4){
 			if(order[4] != 2){
-				R6_ButtonQuestSetImage();
+				R6_ButtonQuestResetOrder();
 			}
 		}
 		else if(count_button == 5){
 			if(order[5] != 3){
-				R6_ButtonQuestSetImage();
+				R6_ButtonQuestResetOrder();
 			}
 		}
 		else if(count_button == 6){
 			if(order[6] != 1){
-				R6_ButtonQuestSetImage();
+				R6_ButtonQuestResetOrder();
 			}
 		}
 
