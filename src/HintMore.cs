@@ -51,7 +51,7 @@ public class HintMore {
 
 		// Google Analytics counting
 		if(!Globals.analytics["hintMore" + HintList.hintNumber]){
-			dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director","hintMore", string.Empty + HintList.hintNumber);
+			dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director","hintMore", "" + HintList.hintNumber);
 			Globals.analytics["hintMore" + HintList.hintNumber] = true;
 		}
 	}

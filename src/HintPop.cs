@@ -209,8 +209,8 @@ public class HintPop {
         // those two digits.
         hintCoinRest = hintCoinRest_default - Globals.coinCount ["hintCoin"];   // Hintコインの残り
         ImageUtils.SetImageNumbers (hintCoinRest, new Transform[] {
-            Control.subLayouts ["HintPop"].transform.Find ("hintCoinRest/restCoin/number1").transform,
-            Control.subLayouts ["HintPop"].transform.Find ("hintCoinRest/restCoin/number2").transform
+            Control.subLayouts ["HintPop"].transform.Find ("hintCoinRest/restCoin/number1"),
+            Control.subLayouts ["HintPop"].transform.Find ("hintCoinRest/restCoin/number2")
         });
     }
 
@@ -274,10 +274,10 @@ public class HintPop {
             ()=>{
                 // The same balance is written to the counters on all four screens. Each counter
                 // has two digit sprites, so a balance above 99 is beyond what it shows.
-                ImageUtils.SetImageNumbers (coinCount, new Transform[] {Control.subLayouts["HintList"].transform.Find("nowPoint/number_1").transform, Control.subLayouts["HintList"].transform.Find("nowPoint/number_2").transform});
-                ImageUtils.SetImageNumbers (coinCount, new Transform[] {Control.subLayouts["Hint"].transform.Find("nowPoint/number_1").transform, Control.subLayouts["Hint"].transform.Find("nowPoint/number_2").transform});
-                ImageUtils.SetImageNumbers (coinCount, new Transform[] {Control.subLayouts["HintMore"].transform.Find("nowPoint/number_1").transform, Control.subLayouts["HintMore"].transform.Find("nowPoint/number_2").transform});
-                ImageUtils.SetImageNumbers (coinCount, new Transform[] {Control.subLayouts["HintCoin"].transform.Find("nowPoint/number_1").transform, Control.subLayouts["HintCoin"].transform.Find("nowPoint/number_2").transform});
+                ImageUtils.SetImageNumbers (coinCount, new Transform[] {Control.subLayouts["HintList"].transform.Find("nowPoint/number_1"), Control.subLayouts["HintList"].transform.Find("nowPoint/number_2")});
+                ImageUtils.SetImageNumbers (coinCount, new Transform[] {Control.subLayouts["Hint"].transform.Find("nowPoint/number_1"), Control.subLayouts["Hint"].transform.Find("nowPoint/number_2")});
+                ImageUtils.SetImageNumbers (coinCount, new Transform[] {Control.subLayouts["HintMore"].transform.Find("nowPoint/number_1"), Control.subLayouts["HintMore"].transform.Find("nowPoint/number_2")});
+                ImageUtils.SetImageNumbers (coinCount, new Transform[] {Control.subLayouts["HintCoin"].transform.Find("nowPoint/number_1"), Control.subLayouts["HintCoin"].transform.Find("nowPoint/number_2")});
             },
             ()=>{
                 Control.subLayouts["TitlePop"].SetActive(true);

@@ -268,7 +268,6 @@ public class Room1 : MonoBehaviour {
 		SetShown (GO["room1_coin_gold"], Globals.flags["item3Use"]);
 
 		//机の詳細
-		candleLit = Globals.flags["item4Use_Candle"];
 		for (int i = 1; i <= 3; i++) {
 			SetShown (GO_detail1["room1detail1_candle_fire" + i], candleLit);
 		}
@@ -280,7 +279,6 @@ public class Room1 : MonoBehaviour {
 		SetShown (GO_detail1["room1detail1_tea2"], teaMove);
 
 		//本棚の詳細
-		bookSlide = Globals.flags["bookSlide"];
 		SetShown (GO_detail2["room1detail2_move_book1"], !bookSlide);
 		SetShown (GO_detail2["room1detail2_move_book2"], bookSlide);
 		SetShown (GO_detail4["room1detail4_move_book1"], !bookSlide);

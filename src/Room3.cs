@@ -26,17 +26,17 @@ public class Room3 : MonoBehaviour {
 	public static Dictionary<string,GameObject> GO_detail9 = new Dictionary<string,GameObject>();
 
 	public static void Initialize () {
-		detailLayout1 = com.dornetro.unityLibraries.LS.Control.subLayouts ["Room3Detail1"];
-		detailLayout2 = com.dornetro.unityLibraries.LS.Control.subLayouts ["Room3Detail2"];
-		detailLayout3 = com.dornetro.unityLibraries.LS.Control.subLayouts ["Room3Detail3"];
-		detailLayout4 = com.dornetro.unityLibraries.LS.Control.subLayouts ["Room3Detail4"];
-		detailLayout5 = com.dornetro.unityLibraries.LS.Control.subLayouts ["Room3Detail5"];
-		detailLayout6 = com.dornetro.unityLibraries.LS.Control.subLayouts ["Room3Detail6"];
-		detailLayout7 = com.dornetro.unityLibraries.LS.Control.subLayouts ["Room3Detail7"];
-		detailLayout8 = com.dornetro.unityLibraries.LS.Control.subLayouts ["Room3Detail8"];
-		detailLayout9 = com.dornetro.unityLibraries.LS.Control.subLayouts ["Room3Detail9"];
+		detailLayout1 = Control.subLayouts ["Room3Detail1"];
+		detailLayout2 = Control.subLayouts ["Room3Detail2"];
+		detailLayout3 = Control.subLayouts ["Room3Detail3"];
+		detailLayout4 = Control.subLayouts ["Room3Detail4"];
+		detailLayout5 = Control.subLayouts ["Room3Detail5"];
+		detailLayout6 = Control.subLayouts ["Room3Detail6"];
+		detailLayout7 = Control.subLayouts ["Room3Detail7"];
+		detailLayout8 = Control.subLayouts ["Room3Detail8"];
+		detailLayout9 = Control.subLayouts ["Room3Detail9"];
 		
-		GO = GameObjectUtils.FindAllChildrenGameObject (com.dornetro.unityLibraries.LS.Control.subLayouts["Room3"]);
+		GO = GameObjectUtils.FindAllChildrenGameObject (Control.subLayouts["Room3"]);
 		GO_detail1 = GameObjectUtils.FindAllChildrenGameObject (detailLayout1);
 		GO_detail2 = GameObjectUtils.FindAllChildrenGameObject (detailLayout2);
 		GO_detail3 = GameObjectUtils.FindAllChildrenGameObject (detailLayout3);

@@ -26,8 +26,6 @@ namespace UnityEngine {
 	public class Component {
 		public GameObject gameObject;
 
-		public Transform transform { get { return gameObject.transform; } }
-
 		public T GetComponent<T>() where T : Component {
 			return gameObject.GetComponent<T>();
 		}
