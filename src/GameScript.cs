@@ -51,7 +51,7 @@ public class GameScript : SceneryBase, ISceneryBase {
 		ClickEvent.SetOnClickEvent(GO["arrow_back"], () => {
 			OnClick_Back();
 		});
-		for (int i = 1; i <= 8; i++) {
+		for (int i = 1; i <= Globals.itemBag.Length; i++) {
 			int i_copy = i;
 			ClickEvent.SetOnClickEvent(GO["item_bag" + i_copy], () => {
 				OnClick_ItemBag(i_copy - 1);

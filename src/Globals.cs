@@ -52,7 +52,7 @@ public class Globals {
 		ResetGame();
 		coinFlags = new Dictionary<string, bool>();
 		analytics = new Dictionary<string, bool>();
-		for (int i = 1; i <= 12; i++) {
+		for (int i = 1; i <= HintList.hintDefault; i++) {
 			coinFlags["coinUse_Hint" + i] = false;
 			coinFlags["coinUse_HintMore" + i] = false;
 			analytics["hint" + i] = false;

@@ -16,9 +16,9 @@ public class Hint {
             HintList.DisplayHintList ();
         });
         ClickEvent.SetOnClickEvent (GO["hint_more_hint_before"], () => {
-            // Balances of 2 or fewer lead to the offer wall prompt, because a detailed hint costs
-            // coinUseHintMore, which is 3.
-            if (HintPop.coinCount <= 2) HintPop.DisplayCoinGet_HintMore ();
+            // A balance below coinUseHintMore, the price of a detailed hint, leads to the offer wall
+            // prompt.
+            if (HintPop.coinCount < HintPop.coinUseHintMore) HintPop.DisplayCoinGet_HintMore ();
             else HintPop.DisplayCoinUse_HintMore ();
             // The ad layout is set again after the popup's own call, so the popup layout is the
             // one that takes effect.
