@@ -138,7 +138,6 @@ public class Room6 : MonoBehaviour {
 	}
 
 	public static void ChangeImagesByFlag(){
-		//6-1
 		if(Globals.flags["R6_ButtonQuestClear"] == false){
 			GameScript.ObjectMoveIn(GO["room6_dragon1"]);
 			GameScript.ObjectMoveOut(GO["room6_dragon2"]);
@@ -194,7 +193,6 @@ public class Room6 : MonoBehaviour {
 
 
 
-		//6-2
 		if(Globals.flags["item19Use_Altar"] == false){
 			GameScript.ObjectMoveIn(GO_detail1["room6detail1_magic1"]);
 			GameScript.ObjectMoveOut(GO_detail1["room6detail1_magic2"]);
@@ -269,7 +267,6 @@ public class Room6 : MonoBehaviour {
 		dornetroUnityPlugin2.sendGoogleAnalyticsEvent("director", "coin", "9");
 	}
 
-	//6-2-1
 	public static void OnClickDetail_NecklaceUse_Altar(){
 		//ネックレス使用実行
 		if(Globals.selectedItem == 19){
@@ -292,13 +289,11 @@ public class Room6 : MonoBehaviour {
 		}
 	}
 
-	//6-2-1
 	public static void OnClickDetail_AltarTap(){
 		Globals.flags["altarTap"] = true;
 		ChangeImagesByFlag();
 	}
 
-	//6-2-1
 	public static void OnClickDetail_BoneGet(){
 		if(Globals.flags["item20Get"] == false){
 			// When the item bar is full (itemAll), the item is not granted and item20Get stays
