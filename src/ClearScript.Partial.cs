@@ -19,7 +19,7 @@ public class ClearScript : SceneryBase, ISceneryBase {
 		});
 
         ClickEvent.SetOnClickEvent(Find("clear_button_more"), () => {
-			Application.OpenURL("https://play.google.com/store/apps/details?id=com.MIVATRA.moneyFarm&referrer=utm_source%3D" + clearTargetPackage_AnalyticsTag + "%26utm_medium%3D" + clearTargetPackage_AnalyticsTag + "%26utm_content%3D" + clearTargetPackage_AnalyticsTag + "");
+			Application.OpenURL("https://play.google.com/store/apps/details?id=com.MIVATRA.moneyFarm&referrer=utm_source%3D" + clearTargetPackage_AnalyticsTag + "%26utm_medium%3D" + clearTargetPackage_AnalyticsTag + "%26utm_content%3D" + clearTargetPackage_AnalyticsTag);
 		});
 
         ClickEvent.SetOnClickEvent(Find("clear_button_next"), () => {

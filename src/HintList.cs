@@ -95,24 +95,24 @@ public class HintList {
 		ClickEvent.SetOnClickEvent(GOScroll["hint_list_game_detail11"], () => {
 			// The referrer query is pre-encoded: %3D is "=" and %26 is "&", so the tag fills
 			// utm_source, utm_medium and utm_content.
-			Application.OpenURL("https://play.google.com/store/apps/details?id=com.MIVATRA.escapeFromNotOpenTreasureBox&referrer=utm_source%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_medium%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_content%3D" + hintListTargetPackage_AnalyticsTag + "");
+			Application.OpenURL("https://play.google.com/store/apps/details?id=com.MIVATRA.escapeFromNotOpenTreasureBox&referrer=utm_source%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_medium%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_content%3D" + hintListTargetPackage_AnalyticsTag);
 		});
 		ClickEvent.SetOnClickEvent(GOScroll["hint_list_game_detail12"], () => {
-			Application.OpenURL("https://play.google.com/store/apps/details?id=com.MIVATRA.escapeFromMoonPrincess&referrer=utm_source%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_medium%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_content%3D" + hintListTargetPackage_AnalyticsTag + "");
+			Application.OpenURL("https://play.google.com/store/apps/details?id=com.MIVATRA.escapeFromMoonPrincess&referrer=utm_source%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_medium%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_content%3D" + hintListTargetPackage_AnalyticsTag);
 		});
 		ClickEvent.SetOnClickEvent(GOScroll["hint_list_game_detail13"], () => {
-			Application.OpenURL("https://play.google.com/store/apps/details?id=com.MIVATRA.escapeFromRedRidingHood&referrer=utm_source%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_medium%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_content%3D" + hintListTargetPackage_AnalyticsTag + "");
+			Application.OpenURL("https://play.google.com/store/apps/details?id=com.MIVATRA.escapeFromRedRidingHood&referrer=utm_source%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_medium%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_content%3D" + hintListTargetPackage_AnalyticsTag);
 		});
 
 		// クリッカー系
 		ClickEvent.SetOnClickEvent(GOScroll["hint_list_game_detail21"], () => {
-			Application.OpenURL("https://play.google.com/store/apps/details?id=com.MIVATRA.moneyFarm&referrer=utm_source%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_medium%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_content%3D" + hintListTargetPackage_AnalyticsTag + "");
+			Application.OpenURL("https://play.google.com/store/apps/details?id=com.MIVATRA.moneyFarm&referrer=utm_source%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_medium%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_content%3D" + hintListTargetPackage_AnalyticsTag);
 		});
 		ClickEvent.SetOnClickEvent(GOScroll["hint_list_game_detail22"], () => {
-			Application.OpenURL("https://play.google.com/store/apps/details?id=com.MIVATRA.slimeClicker&referrer=utm_source%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_medium%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_content%3D" + hintListTargetPackage_AnalyticsTag + "");
+			Application.OpenURL("https://play.google.com/store/apps/details?id=com.MIVATRA.slimeClicker&referrer=utm_source%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_medium%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_content%3D" + hintListTargetPackage_AnalyticsTag);
 		});
 		ClickEvent.SetOnClickEvent(GOScroll["hint_list_game_detail23"], () => {
-			Application.OpenURL("https://play.google.com/store/apps/details?id=com.MIVATRA.wadBillsWar&referrer=utm_source%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_medium%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_content%3D" + hintListTargetPackage_AnalyticsTag + "");
+			Application.OpenURL("https://play.google.com/store/apps/details?id=com.MIVATRA.wadBillsWar&referrer=utm_source%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_medium%3D" + hintListTargetPackage_AnalyticsTag + "%26utm_content%3D" + hintListTargetPackage_AnalyticsTag);
 		});
 	}
 
